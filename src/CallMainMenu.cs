@@ -35,8 +35,8 @@ public class CallMainMenu : MonoBehaviour {
 		}
         
 		ChartboostSDK.Chartboost.cacheInterstitial (ChartboostSDK.CBLocation.Default);
-        // Throws if the settings download has not finished or has no "interstetial1" entry.
-        interstetial3 = Adds.intMap["interstetial1"];
+        // Throws if the settings download has not finished or has no "interstetial3" entry.
+        interstetial3 = Adds.intMap["interstetial3"];
 	}
 	/// <summary>
 	/// Slides the lower image down to y -2 and the upper image up to y 3.79 once each, then leaves
