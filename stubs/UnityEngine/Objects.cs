@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's object model: game objects, their components and the scripts'
-// base class. Nothing is drawn; the host reads the state back.
+// Stand-in for the Unity engine's object model (game objects, their components, the scripts' base
+// class) and for UnityEngine.UI. Nothing is drawn; the host reads the state back.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
