@@ -74,9 +74,8 @@ public class Adds : MonoBehaviour {
 			break;
 		case JSONObject.Type.STRING:
             string s = obj.str;
-            // Dictionary.Add throws on a duplicate key, so a repeated key stops the walk part way
-            // through.
-            intMap.Add(key, s);
+            // A repeated key, or a second download, replaces the value.
+            intMap[key] = s;
 			Debug.Log(obj.str);
 			break;
 		case JSONObject.Type.NUMBER:
@@ -137,6 +136,12 @@ public class Adds : MonoBehaviour {
         
         StartApp.StartAppWrapper.loadAd();
       
+    }
+    // Run by the exit dialogs: the ad asked for gets a second to show before the game quits.
+    public static IEnumerator QuitAfterAd()
+    {
+        yield return new WaitForSeconds(1f);
+        Application.Quit();
     }
     public static void showStartAppAdd()
     {

@@ -111,9 +111,7 @@ public class AnimatedArmy : MonoBehaviour {
 
 					if (!ControllButton.ISPress) {
 
-						// Uses fixedDeltaTime inside Update, so patrol speed depends on frame
-						// rate, unlike the branches that use deltaTime.
-						float x = ArmyMen.transform.position.x + ArmyMenspeed * Time.fixedDeltaTime;
+						float x = ArmyMen.transform.position.x + ArmyMenspeed * Time.deltaTime;
 						ArmyMen.transform.position = new Vector3 (x, 0f, 8f);
 						if (x >= xmax) {
 							
@@ -167,7 +165,7 @@ public class AnimatedArmy : MonoBehaviour {
 				} else if (atmax) {
 					if (!ControllButton.ISPress) {
 
-						float x = ArmyMen.transform.position.x - ArmyMenspeed * Time.fixedDeltaTime;
+						float x = ArmyMen.transform.position.x - ArmyMenspeed * Time.deltaTime;
 						ArmyMen.transform.position = new Vector3 (x, 0f, 8f);
 						if (x <= xmin) {
 							
@@ -179,7 +177,7 @@ public class AnimatedArmy : MonoBehaviour {
 						}
 					} else {
 						if(!isvisible){
-							float x = ArmyMen.transform.position.x - ArmyMenspeed * Time.fixedDeltaTime ;
+							float x = ArmyMen.transform.position.x - ArmyMenspeed * Time.deltaTime ;
 							ArmyMen.transform.position = new Vector3 (x,0f,8f);
 							if (x <= xmin) {
 								
@@ -192,7 +190,7 @@ public class AnimatedArmy : MonoBehaviour {
 							
 						}
 						else {
-							float x = ArmyMen.transform.position.x - ArmyMenspeed * Time.fixedDeltaTime ;
+							float x = ArmyMen.transform.position.x - ArmyMenspeed * Time.deltaTime ;
 							ArmyMen.transform.position = new Vector3 (x,0f,8f);
 							if (x <= xmin) {
 								

@@ -35,8 +35,9 @@ public class CallMainMenu : MonoBehaviour {
 		}
         
 		ChartboostSDK.Chartboost.cacheInterstitial (ChartboostSDK.CBLocation.Default);
-        // Throws if the settings download has not finished or has no "interstetial3" entry.
-        interstetial3 = Adds.intMap["interstetial3"];
+        // Keeps "admob" if the settings download has not finished or has no "interstetial3" entry.
+        if (Adds.intMap.ContainsKey("interstetial3"))
+            interstetial3 = Adds.intMap["interstetial3"];
 	}
 	/// <summary>
 	/// Slides the lower image down to y -2 and the upper image up to y 3.79 once each, then leaves
@@ -83,9 +84,11 @@ public class CallMainMenu : MonoBehaviour {
             }
             if (interstetial3.Contains("unity"))
             {
-                // Adds derives from MonoBehaviour, so creating it with new gives a component with
-                // no GameObject, and its StartCoroutine call cannot run.
-                Adds addscript = new Adds();
+                // Adds derives from MonoBehaviour, so it is added to this object to run its
+                // coroutine, and disabled so that its Start does not request the ads and settings
+                // again.
+                Adds addscript = gameObject.AddComponent<Adds>();
+                addscript.enabled = false;
                 addscript.UnityAdd();
             }
             if (interstetial3.Contains("startapp"))
@@ -93,8 +96,8 @@ public class CallMainMenu : MonoBehaviour {
                 
             }
 			
-			// Quits straight after asking for the ad, so the ad may never show.
-			Application.Quit();
+			// Quits a second after asking for the ad, so the ad can show first.
+			StartCoroutine(Adds.QuitAfterAd());
 		}
 		if (GUI.Button(new Rect (200, 100, 100, 50), "Cancel")) {
 			

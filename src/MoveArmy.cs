@@ -82,8 +82,10 @@ public class MoveArmy : MonoBehaviour {
 		nowCaught = false;
 		t.text = string.Empty;
 
-		interstetial1 = Adds.intMap ["interstetial1"];
-		interstetial3= Adds.intMap ["interstetial3"];
+		if (Adds.intMap.ContainsKey ("interstetial1"))
+			interstetial1 = Adds.intMap ["interstetial1"];
+		if (Adds.intMap.ContainsKey ("interstetial3"))
+			interstetial3= Adds.intMap ["interstetial3"];
 
 		// Each ad network is checked separately, so a value that contains several network names
 		// shows several interstitials.
@@ -99,7 +101,9 @@ public class MoveArmy : MonoBehaviour {
 		}
 		if (interstetial1.Contains("unity"))
 		{
-			Adds add = new Adds ();
+			// Disabled, so only its coroutine runs and not its Start.
+			Adds add = gameObject.AddComponent<Adds> ();
+			add.enabled = false;
 			add.UnityAdd ();
 
 		}
@@ -154,9 +158,8 @@ public class MoveArmy : MonoBehaviour {
 
 		if (isKilltrue)
 		{
-			// StartTime counts down from 2 over about two seconds of OnGUI calls while the red
-			// overlay is shown. OnGUI can run several times per frame, so subtracting deltaTime
-			// here can run the countdown faster than real time.
+			// StartTime counts down from 2 over two seconds while the red overlay is shown. OnGUI
+			// runs several times per frame, so deltaTime is subtracted in the repaint pass only.
 			if (StartTime <= 2 && StartTime >= 0)
 			{
 				nowCaught = false;
@@ -165,7 +168,8 @@ public class MoveArmy : MonoBehaviour {
 				// Sizes the overlay 600 px larger than the screen in each direction so that it
 				// covers the whole view.
 				LightRed.rectTransform.sizeDelta = new Vector2(Screen.width + 600, Screen.height + 600);
-				StartTime -= Time.deltaTime;
+				if (Event.current.type == EventType.Repaint)
+					StartTime -= Time.deltaTime;
 			}
 
 			if (StartTime <= 0) 
@@ -208,7 +212,7 @@ public class MoveArmy : MonoBehaviour {
 
 
 	/// <summary>
-	/// Exit dialog. Choosing OK shows the ad networks named in interstetial3 and then quits.
+	/// Exit dialog. Choosing OK shows the ad networks named in interstetial3 and quits a second later.
 	/// </summary>
 	void ShowGUI(int windowID)
 	{
@@ -229,7 +233,8 @@ public class MoveArmy : MonoBehaviour {
 			}
 			if (interstetial3.Contains("unity"))
 			{
-				Adds add = new Adds ();
+				Adds add = gameObject.AddComponent<Adds> ();
+				add.enabled = false;
 				add.UnityAdd ();
 			}
 			if (interstetial3.Contains("startapp"))
@@ -238,7 +243,7 @@ public class MoveArmy : MonoBehaviour {
 			}
 
 			
-			Application.Quit();
+			StartCoroutine (Adds.QuitAfterAd ());
 			
 		}
 		if (GUI.Button(new Rect(200, 100, 100, 50), "Cancel"))

@@ -111,9 +111,7 @@ public class MoveImages : MonoBehaviour {
 
 
 
-				// This step uses fixedDeltaTime inside Update, so the sway speed is tied to the
-				// physics step rather than to the frame rate.
-				float CaughtX = MidImage.transform.position.x + (Midbackgroundspeed * Time.fixedDeltaTime);
+				float CaughtX = MidImage.transform.position.x + (Midbackgroundspeed * Time.deltaTime);
 				MidImage.transform.position = new Vector3(CaughtX, 0.9f, 1);
 				if (CaughtX >= Midxmax)
 				{
@@ -127,7 +125,7 @@ public class MoveImages : MonoBehaviour {
 
 
 
-				float CaughtX = MidImage.transform.position.x - (Midbackgroundspeed * Time.fixedDeltaTime);
+				float CaughtX = MidImage.transform.position.x - (Midbackgroundspeed * Time.deltaTime);
 				MidImage.transform.position = new Vector3(CaughtX, 0.9f, 1);
 				if (CaughtX <= Midxmin)
 				{

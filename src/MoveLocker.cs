@@ -72,8 +72,10 @@ public class MoveLocker : MonoBehaviour {
 		ChangeHealth=true;
 		stt=Time.time;
 
-		interstetial1 = Adds.intMap ["interstetial1"];
-		interstetial3 = Adds.intMap ["interstetial3"];
+		if (Adds.intMap.ContainsKey ("interstetial1"))
+			interstetial1 = Adds.intMap ["interstetial1"];
+		if (Adds.intMap.ContainsKey ("interstetial3"))
+			interstetial3 = Adds.intMap ["interstetial3"];
 		
 		// Matched with Contains, so one config value can name several networks and each match
 		// runs. AdMob shows the current ad and then requests the next.
@@ -89,7 +91,9 @@ public class MoveLocker : MonoBehaviour {
 
 		if(interstetial1.Contains("unity"))
 		{
-			Adds Apps = new Adds ();
+			// Disabled, so only its coroutine runs and not its Start.
+			Adds Apps = gameObject.AddComponent<Adds> ();
+			Apps.enabled = false;
 			Apps.UnityAdd();
 		}
 	}
@@ -101,7 +105,7 @@ public class MoveLocker : MonoBehaviour {
 		{
 			
 
-			// Exit ads use interstetial3. Quit follows right after these calls.
+			// Exit ads use interstetial3. Quit follows a second after these calls.
 			if(interstetial3.Contains("admob"))
 			{
 				Adds.ShowInterstitial();
@@ -116,7 +120,8 @@ public class MoveLocker : MonoBehaviour {
 			
 			if(interstetial3.Contains("unity"))
 			{
-				Adds Apps = new Adds ();
+				Adds Apps = gameObject.AddComponent<Adds> ();
+				Apps.enabled = false;
 				Apps.UnityAdd();
 			}
 
@@ -125,7 +130,7 @@ public class MoveLocker : MonoBehaviour {
 				StartApp.StartAppWrapper.showAd();
 			}
 
-			Application.Quit();
+			StartCoroutine(Adds.QuitAfterAd());
 		}
 		if(GUI.Button(new Rect(200,100,100,50),"Cancel"))
 		{

@@ -34,10 +34,10 @@ public class CageTests : GameTest
     [Fact]
     public void HoldingTwoSecondsInHisSightCatchesThePigeon()
     {
-        MoveArmy army = HoldInHisSight(1);
+        MoveArmy army = HoldInHisSight(1.9f);
         Assert.True(army.LightRed.enabled);
         Assert.Equal("", army.t.text);
-        Game.Wait(1.1f);
+        Game.Wait(0.2f);
         Assert.Equal("You have been Caught", army.t.text);
         Assert.Equal(army.Health1, army.LifeLine1.material);
         RunUntil(() => army.LifeLine1.material == army.Health2, 30);

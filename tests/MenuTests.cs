@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +27,7 @@ public class MenuTests : GameTest
     {
         Game.Start("StartSceneAnimation");
         Game.Wait(2);
+        Assert.InRange(At("ArmyMen").position.x, -2, -1.8f);
         float upper = At("UpperImage").position.y;
         Assert.InRange(upper, 3.79f, 3.86f);
         Assert.InRange(At("LowerImage").position.y, -2.07f, -2f);
@@ -58,11 +60,13 @@ public class MenuTests : GameTest
         Game.Start("StartMenu");
         Game.Tap("StartBTN");
         Assert.True(Logged("AdMob: interstitial shown"));
-        Assert.True(Logged("Unity Ads: ad shown"));
+        Assert.Equal(2, Engine.Log.Count(line => line == "Unity Ads: ad shown"));
         Assert.False(Logged("StartApp: ad shown"));
         Game.Key(KeyCode.Escape);
         Game.Click("OK");
         Assert.True(Logged("StartApp: ad shown"));
+        Assert.False(Engine.quitting);
+        Game.Wait(1);
         Assert.True(Engine.quitting);
     }
 
@@ -70,12 +74,15 @@ public class MenuTests : GameTest
     public void TheMenuExitShowsTheAdsOfInterstetial3()
     {
         Adds.intMap["interstetial1"] = "admob";
-        Adds.intMap["interstetial3"] = "chartboost";
+        Adds.intMap["interstetial3"] = "chartboost unity";
         Game.Start("StartSceneAnimation");
         Game.Tap("Exitbtn");
         Game.Click("OK");
         Assert.True(Logged("Chartboost: interstitial shown"));
+        Assert.True(Logged("Unity Ads: ad shown"));
         Assert.False(Logged("AdMob"));
+        Assert.False(Engine.quitting);
+        Game.Wait(1);
         Assert.True(Engine.quitting);
     }
 

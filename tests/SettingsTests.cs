@@ -1,8 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using UnityEngine;
 using Xunit;
 
 public class SettingsTests : GameTest
@@ -40,5 +42,11 @@ public class SettingsTests : GameTest
         Game.Wait(0.1f);
         Assert.True(Logged("WWW Error: "));
         Assert.Equal("admob", Assert.Single(Adds.intMap).Value);
+
+        // Main and the menu start with the default network where a setting is missing.
+        Game.Tap("StartBTN");
+        Assert.Equal(2, Engine.Log.Count(line => line == "AdMob: interstitial shown"));
+        Game.Start("StartSceneAnimation");
+        Assert.False(Logged("KeyNotFoundException"));
     }
 }

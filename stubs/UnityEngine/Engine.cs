@@ -35,7 +35,7 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             Objects = new List<GameObject>();
-            routines.RemoveAll(r => r.owner.gameObject != null);
+            routines.Clear();
             Scene = name;
             Debug.Log("Scene loaded: " + name);
             Scenes[name]();
@@ -62,15 +62,19 @@ namespace UnityEngine
                 Call(b, "Update");
             foreach (var r in routines.ToList())
             {
-                GameObject owner = r.owner.gameObject;
-                if (owner != null && !owner.activeSelf)
+                if (!r.owner.gameObject.activeSelf)
                     routines.Remove(r);
                 else if (r.frame < Time.frameCount && Time.time >= r.wakeAt)
                     Step(r);
             }
-            GUI.drawn = new List<string>();
-            foreach (var b in Behaviours())
-                Call(b, "OnGUI");
+            // OnGUI runs once for the layout and once for the repaint; what is drawn is the repaint's.
+            foreach (EventType type in new[] { EventType.Layout, EventType.Repaint })
+            {
+                Event.current = new Event { type = type };
+                GUI.drawn = new List<string>();
+                foreach (var b in Behaviours())
+                    Call(b, "OnGUI");
+            }
             GUI.click = null;
             Input.EndFrame();
             if (pendingScene != null)
@@ -106,8 +110,11 @@ namespace UnityEngine
         static void LogException(Exception e, string where) =>
             Debug.Log($"{e.GetType().Name} in {where}: {e.Message}");
 
+        // As in Unity, a behaviour made with new belongs to no object and can't run a coroutine.
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
         {
+            if (owner.gameObject == null)
+                throw new NullReferenceException();
             var routine = new Routine { owner = owner, body = body };
             routines.Add(routine);
             Step(routine);
@@ -206,6 +213,18 @@ namespace UnityEngine
             click = null;
             return true;
         }
+    }
+
+    public enum EventType
+    {
+        Layout,
+        Repaint,
+    }
+
+    public class Event
+    {
+        public static Event current;
+        public EventType type;
     }
 
     public static class Screen
