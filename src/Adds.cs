@@ -61,8 +61,8 @@ public class Adds : MonoBehaviour {
         switch(obj.type){
 		case JSONObject.Type.OBJECT:
 			for(int i = 0; i < obj.list.Count; i++){
-				key = (string)obj.keys[i];
-				JSONObject j = (JSONObject)obj.list[i];
+				key = obj.keys[i];
+				JSONObject j = obj.list[i];
 				Debug.Log(key);
 				accessData(j);
 			}
@@ -73,9 +73,8 @@ public class Adds : MonoBehaviour {
 			}
 			break;
 		case JSONObject.Type.STRING:
-            string s = obj.str;
             // A repeated key, or a second download, replaces the value.
-            intMap[key] = s;
+            intMap[key] = obj.str;
 			Debug.Log(obj.str);
 			break;
 		case JSONObject.Type.NUMBER:
