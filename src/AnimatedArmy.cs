@@ -89,10 +89,10 @@ public class AnimatedArmy : MonoBehaviour {
 					if (ArmyMen.transform.position.z <= 8f) {
 						ArmyMen.GetComponent<Animation> ().Play ("Take 001");
 						if (atmin) {
-							ArmyMen.transform.position = Vector3.MoveTowards (ArmyMen.transform.position, new Vector3 (12f, 0f, 8f), ArmyMenspeed * Time.deltaTime);
+							ArmyMen.transform.position = Vector3.MoveTowards (ArmyMen.transform.position, new Vector3 (xmax, 0f, 8f), ArmyMenspeed * Time.deltaTime);
 						}
 						if (atmax) {
-							ArmyMen.transform.position = Vector3.MoveTowards (ArmyMen.transform.position, new Vector3 (-12f, 0f, 8f), ArmyMenspeed * Time.deltaTime);
+							ArmyMen.transform.position = Vector3.MoveTowards (ArmyMen.transform.position, new Vector3 (xmin, 0f, 8f), ArmyMenspeed * Time.deltaTime);
 						}
 					}
 
