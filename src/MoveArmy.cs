@@ -414,11 +414,11 @@ public class MoveArmy : MonoBehaviour {
 					// decides whether being in view turns into a catch.
 					if(ControllButton.ISPress == false)
 					{
-						float CaughtX = ArmyMen.transform.position.x + (ArmyMenspeed * Time.deltaTime);
-						ArmyMen.transform.position = new Vector3(CaughtX, 0, 8);
-						if (CaughtX >= xmax)   // set it at max to make it move back 
+						float x = ArmyMen.transform.position.x + (ArmyMenspeed * Time.deltaTime);
+						ArmyMen.transform.position = new Vector3(x, 0, 8);
+						if (x >= xmax)   // set it at max to make it move back 
 						{
-							Vector3 newPos = new Vector3(CaughtX, 0, 8);
+							Vector3 newPos = new Vector3(x, 0, 8);
 							ArmyMen.transform.LookAt(newPos);
 
 
@@ -433,11 +433,11 @@ public class MoveArmy : MonoBehaviour {
 
 						if(!isvisible)
 						{
-							float CaughtX = ArmyMen.transform.position.x + (ArmyMenspeed * Time.deltaTime);
-							ArmyMen.transform.position = new Vector3(CaughtX, 0, 8);
-							if (CaughtX >= xmax)   // set it at max to make it move back 
+							float x = ArmyMen.transform.position.x + (ArmyMenspeed * Time.deltaTime);
+							ArmyMen.transform.position = new Vector3(x, 0, 8);
+							if (x >= xmax)   // set it at max to make it move back 
 							{
-								Vector3 newPos = new Vector3(CaughtX, 0, 8);
+								Vector3 newPos = new Vector3(x, 0, 8);
 								ArmyMen.transform.LookAt(newPos);
 								
 								
@@ -449,11 +449,11 @@ public class MoveArmy : MonoBehaviour {
 						}
 						else
 						{
-							float CaughtX = ArmyMen.transform.position.x + (ArmyMenspeed * Time.deltaTime);
-							ArmyMen.transform.position = new Vector3(CaughtX, 0, 8);
-							if (CaughtX >= xmax)   // set it at max to make it move back 
+							float x = ArmyMen.transform.position.x + (ArmyMenspeed * Time.deltaTime);
+							ArmyMen.transform.position = new Vector3(x, 0, 8);
+							if (x >= xmax)   // set it at max to make it move back 
 							{
-								Vector3 newPos = new Vector3(CaughtX, 0, 8);
+								Vector3 newPos = new Vector3(x, 0, 8);
 								ArmyMen.transform.LookAt(newPos);
 								
 								
@@ -488,11 +488,11 @@ public class MoveArmy : MonoBehaviour {
 
 					if(ControllButton.ISPress == false)
 					{
-						float Somewhere = ArmyMen.transform.position.x - (ArmyMenspeed * Time.deltaTime);
-						ArmyMen.transform.position = new Vector3(Somewhere, 0, 8);
-						if (Somewhere <= xmin)
+						float x = ArmyMen.transform.position.x - (ArmyMenspeed * Time.deltaTime);
+						ArmyMen.transform.position = new Vector3(x, 0, 8);
+						if (x <= xmin)
 						{
-							Vector3 newPos = new Vector3(Somewhere, 0, 8);
+							Vector3 newPos = new Vector3(x, 0, 8);
 							ArmyMen.transform.LookAt(newPos);
 							
 							ArmyMen.transform.rotation = Quaternion.Euler (new Vector3 (0, 90, 0));
@@ -504,11 +504,11 @@ public class MoveArmy : MonoBehaviour {
 					{
 						if(!isvisible)
 						{
-							float Somewhere = ArmyMen.transform.position.x - (ArmyMenspeed * Time.deltaTime);
-							ArmyMen.transform.position = new Vector3(Somewhere, 0, 8);
-							if (Somewhere <= xmin)
+							float x = ArmyMen.transform.position.x - (ArmyMenspeed * Time.deltaTime);
+							ArmyMen.transform.position = new Vector3(x, 0, 8);
+							if (x <= xmin)
 							{
-								Vector3 newPos = new Vector3(Somewhere, 0, 8);
+								Vector3 newPos = new Vector3(x, 0, 8);
 								ArmyMen.transform.LookAt(newPos);
 								
 								ArmyMen.transform.rotation = Quaternion.Euler (new Vector3 (0, 90, 0));
@@ -519,11 +519,11 @@ public class MoveArmy : MonoBehaviour {
 						}
 						else
 						{
-							float Somewhere = ArmyMen.transform.position.x - (ArmyMenspeed * Time.deltaTime);
-							ArmyMen.transform.position = new Vector3(Somewhere, 0, 8);
-							if (Somewhere <= xmin)
+							float x = ArmyMen.transform.position.x - (ArmyMenspeed * Time.deltaTime);
+							ArmyMen.transform.position = new Vector3(x, 0, 8);
+							if (x <= xmin)
 							{
-								Vector3 newPos = new Vector3(Somewhere, 0, 8);
+								Vector3 newPos = new Vector3(x, 0, 8);
 								ArmyMen.transform.LookAt(newPos);
 								
 								ArmyMen.transform.rotation = Quaternion.Euler (new Vector3 (0, 90, 0));

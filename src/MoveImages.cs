@@ -111,9 +111,9 @@ public class MoveImages : MonoBehaviour {
 
 
 
-				float CaughtX = MidImage.transform.position.x + (Midbackgroundspeed * Time.deltaTime);
-				MidImage.transform.position = new Vector3(CaughtX, 0.9f, 1);
-				if (CaughtX >= Midxmax)
+				float x = MidImage.transform.position.x + (Midbackgroundspeed * Time.deltaTime);
+				MidImage.transform.position = new Vector3(x, 0.9f, 1);
+				if (x >= Midxmax)
 				{
 					Midatmin = false;
 					Midatmax = true;
@@ -125,9 +125,9 @@ public class MoveImages : MonoBehaviour {
 
 
 
-				float CaughtX = MidImage.transform.position.x - (Midbackgroundspeed * Time.deltaTime);
-				MidImage.transform.position = new Vector3(CaughtX, 0.9f, 1);
-				if (CaughtX <= Midxmin)
+				float x = MidImage.transform.position.x - (Midbackgroundspeed * Time.deltaTime);
+				MidImage.transform.position = new Vector3(x, 0.9f, 1);
+				if (x <= Midxmin)
 				{
 					Midatmin = true;
 					Midatmax = false;
@@ -165,11 +165,11 @@ public class MoveImages : MonoBehaviour {
 			{
 				// The lower image rises until its y reaches -7.5, and the upper image falls until
 				// its y reaches 7.5. Each one stops on its own and sets its own line flag.
-				float CaughtX = LowerImage.transform.position.y + (Imagespeed * Time.deltaTime);
+				float y = LowerImage.transform.position.y + (Imagespeed * Time.deltaTime);
 
-				LowerImage.transform.position = new Vector3(0f, CaughtX, -0.5f);
+				LowerImage.transform.position = new Vector3(0f, y, -0.5f);
 
-				if (CaughtX >= LowerImageymax)
+				if (y >= LowerImageymax)
 				{
 					DrawLinea = true;
 					LowerImageatmin = false;
@@ -181,11 +181,11 @@ public class MoveImages : MonoBehaviour {
 			if (UperImageatmin)
 			{
 
-				float CaughtX = UpperImage.transform.position.y - (Imagespeed * Time.deltaTime);
+				float y = UpperImage.transform.position.y - (Imagespeed * Time.deltaTime);
 
-				UpperImage.transform.position = new Vector3(0f, CaughtX, -0.5f);
+				UpperImage.transform.position = new Vector3(0f, y, -0.5f);
 
-				if (CaughtX <= UperImageymax)
+				if (y <= UperImageymax)
 				{
 					DrawLineb = true;
 					UperImageatmin = false;
