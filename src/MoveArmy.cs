@@ -26,7 +26,7 @@ public class MoveArmy : MonoBehaviour {
 	bool isreached = false;
 	public Text t;
 	int C=0;
-	float StartTime;
+	float CatchTime;
 	public static bool nowCaught=false;
 	public static bool iswarn=false;
 	bool showPopUp=false;
@@ -78,7 +78,7 @@ public class MoveArmy : MonoBehaviour {
 		b=1; // min
 		Ttime = 2; //we give him 2 minutes to eliminate the enemy target before exposed
 		LightRed.enabled = false;
-		StartTime = 2;
+		CatchTime = 2;
 		nowCaught = false;
 		t.text = string.Empty;
 
@@ -158,9 +158,9 @@ public class MoveArmy : MonoBehaviour {
 
 		if (isKilltrue)
 		{
-			// StartTime counts down from 2 over two seconds while the red overlay is shown. OnGUI
+			// CatchTime counts down from 2 over two seconds while the red overlay is shown. OnGUI
 			// runs several times per frame, so deltaTime is subtracted in the repaint pass only.
-			if (StartTime <= 2 && StartTime >= 0)
+			if (CatchTime <= 2 && CatchTime >= 0)
 			{
 				nowCaught = false;
 				iswarn = true;
@@ -169,10 +169,10 @@ public class MoveArmy : MonoBehaviour {
 				// covers the whole view.
 				LightRed.rectTransform.sizeDelta = new Vector2(Screen.width + 600, Screen.height + 600);
 				if (Event.current.type == EventType.Repaint)
-					StartTime -= Time.deltaTime;
+					CatchTime -= Time.deltaTime;
 			}
 
-			if (StartTime <= 0) 
+			if (CatchTime <= 0) 
 			{
 				LightRed.enabled = false;
 				nowCaught = true;
@@ -186,7 +186,7 @@ public class MoveArmy : MonoBehaviour {
 				if (isvisible)
 				{
 					LightRed.enabled = false;
-					StartTime = 2;
+					CatchTime = 2;
 					isKilltrue = false;
 				}
 			}
@@ -390,7 +390,7 @@ public class MoveArmy : MonoBehaviour {
 					// Reaching z 8 ends the catch sequence and returns him to normal patrol.
 					if (ArmyMen.transform.position.z == 8) // Once reach, reset these values. Which means the player is in normal state
 					{
-						StartTime = 2;
+						CatchTime = 2;
 						nowCaught = false;
 						isKilltrue = false;
 						isreached = false;
