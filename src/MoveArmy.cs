@@ -36,13 +36,13 @@ public class MoveArmy : MonoBehaviour {
 	public Text Displaytime;
 	public static int sec;
 	public static int mnt;
-	int TimeTestWar;
+	int LastSec;
 
 	public static int a; //sec 
 	public static int b; // min
 	public static int Ttime;
 	public static bool ShowTime = true;
-	float stt;
+	float startTime;
 
 	string interstetial1 = "admob";
 	string interstetial3="admob";
@@ -51,7 +51,7 @@ public class MoveArmy : MonoBehaviour {
 	{
 
 		ShowTime= true;
-		TimeTestWar = 12312;
+		LastSec = 12312;
 
 		//if the soldier has been caught only one time, meaning ISCaught=1, then LifeLine1 will use Health2 material
 		if(ISCaught==0)
@@ -72,7 +72,7 @@ public class MoveArmy : MonoBehaviour {
 			LifeLine1.material=Health3;
 		}
 
-		stt=Time.time;
+		startTime=Time.time;
 
 		a=59; //sec 
 		b=1; // min
@@ -261,14 +261,14 @@ public class MoveArmy : MonoBehaviour {
 	void Update()
 	{
 
-		float timect = Time.time - stt; //total time
+		float timect = Time.time - startTime; //total time
 		sec = (int) timect % 60; //sec
 		// Whole minutes elapsed since Start. At timect 75.4, sec is 15 and mnt is (75 - 15) / 60 =
 		// 1.
 		mnt = ((int) timect - sec) / 60; //min
-		if (TimeTestWar != sec)
+		if (LastSec != sec)
 		{
-			TimeTestWar = sec;
+			LastSec = sec;
 		}
 
 

@@ -36,7 +36,7 @@ public class MoveLocker : MonoBehaviour {
 	
 	public static int a;
 	public static int b;
-	float stt;
+	float startTime;
 	public static int sec;
 	public static int mnt;
 	public Text Displaytime;
@@ -47,7 +47,7 @@ public class MoveLocker : MonoBehaviour {
 	/// Starts outside 0..59, so the first second read always differs and ShowTime is set on the
 	/// first timed frame.
 	/// </summary>
-	int TimeTestWar=12312;
+	int LastSec=12312;
 	public static bool ResetTime;
 	public static bool ShowLockHelp;
 	public Text WarnText;
@@ -70,7 +70,7 @@ public class MoveLocker : MonoBehaviour {
 		// Lets ReloadScene act once per scene load; it is cleared after the first catch is
 		// handled.
 		ChangeHealth=true;
-		stt=Time.time;
+		startTime=Time.time;
 
 		if (Adds.intMap.ContainsKey ("interstetial1"))
 			interstetial1 = Adds.intMap ["interstetial1"];
@@ -226,13 +226,13 @@ public class MoveLocker : MonoBehaviour {
 				
 			
 		
-		// Whole seconds since stt. For 125.7 s elapsed, sec=5 and mnt=2.
-		float m = Time.time - stt;
+		// Whole seconds since startTime. For 125.7 s elapsed, sec=5 and mnt=2.
+		float m = Time.time - startTime;
 		sec = (int)(m % 60);
 		mnt = (int)(m - sec) / 60;
-		if (TimeTestWar != sec)
+		if (LastSec != sec)
 		{
-			TimeTestWar = sec;
+			LastSec = sec;
 			ShowTime = true;
 		}
 
@@ -261,12 +261,12 @@ public class MoveLocker : MonoBehaviour {
 		}
 			}
 		} else if(Camera.main.transform.position != new Vector3(0,1f,0.6f)) {
-			float m = Time.time - stt;
+			float m = Time.time - startTime;
 			sec = (int)(m % 60);
 			mnt = (int)(m - sec) / 60;
-			if (TimeTestWar != sec)
+			if (LastSec != sec)
 			{
-				TimeTestWar = sec;
+				LastSec = sec;
 				ShowTime = true;
 			}
 			
