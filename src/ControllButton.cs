@@ -189,7 +189,7 @@ public class ControllButton : MonoBehaviour {
 	private void ControllPegionCamera () {
 
 		 if (!stopfly) {
-				if (MoveArmy.a != 0 && MoveArmy.b != 0) {
+				if (MoveArmy.maxsec != 0 && MoveArmy.maxmnt != 0) {
 
 				MoveArmy.ShowTime = false;
 				scbar.size = 1f;

@@ -38,8 +38,8 @@ public class MoveArmy : MonoBehaviour {
 	public static int mnt;
 	int LastSec;
 
-	public static int a; //sec 
-	public static int b; // min
+	public static int maxsec; //sec 
+	public static int maxmnt; // min
 	public static int Ttime;
 	public static bool ShowTime = true;
 	float startTime;
@@ -74,8 +74,8 @@ public class MoveArmy : MonoBehaviour {
 
 		startTime=Time.time;
 
-		a=59; //sec 
-		b=1; // min
+		maxsec=59; //sec 
+		maxmnt=1; // min
 		Ttime = 2; //we give him 2 minutes to eliminate the enemy target before exposed
 		LightRed.enabled = false;
 		CatchTime = 2;
@@ -113,10 +113,10 @@ public class MoveArmy : MonoBehaviour {
 	void OnGUI()
 	{
 
-		// With a = 59 and b = 1 the display counts down from 1:59. At 75 s elapsed it shows 00:44,
-		// and at 120 s mnt reaches Ttime and the scene ends.
-		int newsec = a-sec;
-		int newmnt = b - mnt;
+		// With maxsec = 59 and maxmnt = 1 the display counts down from 1:59. At 75 s elapsed it shows
+		// 00:44, and at 120 s mnt reaches Ttime and the scene ends.
+		int newsec = maxsec-sec;
+		int newmnt = maxmnt - mnt;
 		if (ShowTime )
 		{
 			if (mnt < Ttime )
@@ -124,11 +124,11 @@ public class MoveArmy : MonoBehaviour {
 				// Pads single-digit seconds with a zero, so 5 left shows as ":05".
 				if (newsec < 10)
 				{
-					Displaytime.text = "Time Left 0" + (b - mnt).ToString () + ":0" + (a - sec).ToString ();
+					Displaytime.text = "Time Left 0" + (maxmnt - mnt).ToString () + ":0" + (maxsec - sec).ToString ();
 				}
 				else
 				{
-					Displaytime.text = "Time Left 0" + (b - mnt).ToString () + ":" + (a - sec).ToString ();
+					Displaytime.text = "Time Left 0" + (maxmnt - mnt).ToString () + ":" + (maxsec - sec).ToString ();
 				}
 			} 
 			if (mnt >= Ttime)

@@ -34,8 +34,8 @@ public class MoveLocker : MonoBehaviour {
 	bool showPopUp=false;
 
 	
-	public static int a;
-	public static int b;
+	public static int maxsec;
+	public static int maxmnt;
 	float startTime;
 	public static int sec;
 	public static int mnt;
@@ -141,27 +141,27 @@ public class MoveLocker : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		// Remaining seconds and minutes. With a=59 and b=2, at 0:05 elapsed this shows "Time Left
-		// 02:54".
-		int d1= (a-sec);
-		int m1= (b-mnt);
+		// Remaining seconds and minutes. With maxsec=59 and maxmnt=2, at 0:05 elapsed this shows
+		// "Time Left 02:54".
+		int d1= (maxsec-sec);
+		int m1= (maxmnt-mnt);
 
 		if (ShowTime==true && Stime==true) {
 			Displaytime.enabled=true;
 			Displaytime.color=Color.white;
 			
-			if (mnt<=b)
+			if (mnt<=maxmnt)
 			{
 				// Pads single-digit seconds with a zero.
 				if(d1<10){
-					Displaytime.text="Time Left 0"+(b-mnt).ToString()+":0"+(a-sec).ToString();
+					Displaytime.text="Time Left 0"+(maxmnt-mnt).ToString()+":0"+(maxsec-sec).ToString();
 				}
 				else{
-					Displaytime.text="Time Left 0"+(b-mnt).ToString()+":"+(a-sec).ToString();
+					Displaytime.text="Time Left 0"+(maxmnt-mnt).ToString()+":"+(maxsec-sec).ToString();
 				}
 			}
-			// Time is up once elapsed minutes pass b. With b=2 that happens at 180 seconds.
-			if(mnt>b)
+			// Time is up once elapsed minutes pass maxmnt. With maxmnt=2 that happens at 180 seconds.
+			if(mnt>maxmnt)
 			{
 				WarnText.text="You have been Caught...!";
 				// Starts again on every GUI pass while time is up. The ChangeHealth flag keeps the
@@ -241,23 +241,23 @@ public class MoveLocker : MonoBehaviour {
 		// Door 0 resets the limit every frame. Later limits apply once per ResetTime: 3, 4 and 4
 		// minutes.
 		if (OpenDoor==0) {
-			a=59;
-			b=2;
+			maxsec=59;
+			maxmnt=2;
 		}
 		if (OpenDoor==1 && ResetTime==true) {
 			ResetTime=false;
-			a=59;
-			b=3;
+			maxsec=59;
+			maxmnt=3;
 		}
 		if (OpenDoor==2 && ResetTime==true) {
 			ResetTime=false;
-			a=59;
-			b=4;
+			maxsec=59;
+			maxmnt=4;
 		}
 		if (OpenDoor==3 && ResetTime==true) {
 			ResetTime=false;
-			a=59;
-			b=4;
+			maxsec=59;
+			maxmnt=4;
 		}
 			}
 		} else if(Camera.main.transform.position != new Vector3(0,1f,0.6f)) {
@@ -273,23 +273,23 @@ public class MoveLocker : MonoBehaviour {
 			
 			Stime=true;
 			if (OpenDoor==0) {
-				a=59;
-				b=2;
+				maxsec=59;
+				maxmnt=2;
 			}
 			if (OpenDoor==1 && ResetTime==true) {
 				ResetTime=false;
-				a=59;
-				b=3;
+				maxsec=59;
+				maxmnt=3;
 			}
 			if (OpenDoor==2 && ResetTime==true) {
 				ResetTime=false;
-				a=59;
-				b=4;
+				maxsec=59;
+				maxmnt=4;
 			}
 			if (OpenDoor==3 && ResetTime==true) {
 				ResetTime=false;
-				a=59;
-				b=4;
+				maxsec=59;
+				maxmnt=4;
 			}
 		}
 		//////////TIME///////////
