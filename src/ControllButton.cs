@@ -12,7 +12,7 @@ public class ControllButton : MonoBehaviour {
 	public UnityEngine.UI.Scrollbar scbar;
 	public GameObject Cage;
 	public GameObject ArmyMen;
-	private int a;
+	private int flystate;
 	private float sec = 3f;
 	public static bool MoveLock;
 	public static bool stopfly;
@@ -227,17 +227,17 @@ public class ControllButton : MonoBehaviour {
 
 				if (Player.transform.position.z >= 5f) {
 						Player.transform.position = (Vector3.MoveTowards (Player.transform.position,new Vector3 (-12f,2f,6f),walkSpeed * Time.deltaTime));
-						// a goes from 0 to 1 and then to 2, so the cage animation stops and the
-						// soldier is hidden only once.
-						if (a == 0) {
-							a = 1;
+						// flystate goes from 0 to 1 and then to 2, so the cage animation stops and
+						// the soldier is hidden only once.
+						if (flystate == 0) {
+							flystate = 1;
 						}
 				}
 
-				if (a == 1) {
+				if (flystate == 1) {
 					Cage.GetComponent<Animation>().Stop("open_door");
 					ArmyMen.SetActive(false);
-					a = 2;
+					flystate = 2;
 				}
 
 				if (Player.transform.position.x - Camera.main.transform.position.x <= -4f) {
