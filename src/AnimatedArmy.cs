@@ -16,7 +16,7 @@ public class AnimatedArmy : MonoBehaviour {
 	/// </summary>
 	public static int ISCaught;
 	private bool isreached;
-	private int C;
+	private int pauseFrames;
 	public static bool nowCaught;
 	public static bool iswarn;
 	private bool showPopUp;
@@ -50,18 +50,19 @@ public class AnimatedArmy : MonoBehaviour {
 			showPopUp = true;
 		}
 
-		// C counts down frames after a catch; while it is above zero the soldier logic is paused.
-		if (C == 0) {
+		// pauseFrames counts down frames after a catch; while it is above zero the soldier logic is
+		// paused.
+		if (pauseFrames == 0) {
 			if (nowCaught) {
 				
 				if (!isreached) {
 					
 					// Stops the walk animation when the soldier reaches z 4.63 or nearer, then
 					// pauses the logic for 50 frames.
-					if (ArmyMen.transform.position.z <= 4.63f && C == 0) {
+					if (ArmyMen.transform.position.z <= 4.63f && pauseFrames == 0) {
 						
 						ArmyMen.GetComponent<Animation> ().Stop ("Take 001");
-						C = 50;
+						pauseFrames = 50;
 					}
 					// Exact float comparison, so this only fires if the position is exactly 4.6.
 					if (ArmyMen.transform.position.z == 4.6f) {
@@ -211,9 +212,9 @@ public class AnimatedArmy : MonoBehaviour {
 					}
 				}
 			}
-		} else if (C >= 0) {
+		} else if (pauseFrames >= 0) {
 
-			C--;
+			pauseFrames--;
 		}
 	}
 }

@@ -25,7 +25,7 @@ public class MoveArmy : MonoBehaviour {
 	public static int ISCaught=0;
 	bool isreached = false;
 	public Text t;
-	int C=0;
+	int pauseFrames=0;
 	float CatchTime;
 	public static bool nowCaught=false;
 	public static bool iswarn=false;
@@ -288,9 +288,9 @@ public class MoveArmy : MonoBehaviour {
 		}
 
 
-		// C is set to 50 when he reaches the wall. Until it has counted back down to 0, once per
-		// frame, the movement logic below is skipped, so he pauses for about 50 frames.
-		if (C == 0)
+		// pauseFrames is set to 50 when he reaches the wall. Until it has counted back down to 0, once
+		// per frame, the movement logic below is skipped, so he pauses for about 50 frames.
+		if (pauseFrames == 0)
 		{
 			//the player has been caught
 			if (nowCaught)
@@ -303,10 +303,10 @@ public class MoveArmy : MonoBehaviour {
 					// To make player rotate towards behind wall, need to use the mathematic formula to calculate
 					ArmyMen.transform.rotation = Quaternion.Euler (new Vector3 (0, -((xmin - ArmyMen.transform.position.x / 2) * yrotat), 0));
 										
-					if (ArmyMen.transform.position.z <= 4.63f && C == 0) 
+					if (ArmyMen.transform.position.z <= 4.63f && pauseFrames == 0) 
 					{
 						ArmyMen.GetComponent<Animation> ().Stop ("Take 001");
-						C = 50;
+						pauseFrames = 50;
 
 					} 
 					// This exact float comparison relies on MoveTowards landing exactly on the
@@ -544,9 +544,9 @@ public class MoveArmy : MonoBehaviour {
 				}
 			}
 		}
-		else if (C >= 0)
+		else if (pauseFrames >= 0)
 		{
-			C--;
+			pauseFrames--;
 		}
 	}
 
