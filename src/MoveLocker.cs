@@ -92,9 +92,9 @@ public class MoveLocker : MonoBehaviour {
 		if(interstetial1.Contains("unity"))
 		{
 			// Disabled, so only its coroutine runs and not its Start.
-			Adds Apps = gameObject.AddComponent<Adds> ();
-			Apps.enabled = false;
-			Apps.UnityAdd();
+			Adds add = gameObject.AddComponent<Adds> ();
+			add.enabled = false;
+			add.UnityAdd();
 		}
 	}
 
@@ -120,9 +120,9 @@ public class MoveLocker : MonoBehaviour {
 			
 			if(interstetial3.Contains("unity"))
 			{
-				Adds Apps = gameObject.AddComponent<Adds> ();
-				Apps.enabled = false;
-				Apps.UnityAdd();
+				Adds add = gameObject.AddComponent<Adds> ();
+				add.enabled = false;
+				add.UnityAdd();
 			}
 
 			if(interstetial3.Contains("startapp"))
@@ -143,8 +143,8 @@ public class MoveLocker : MonoBehaviour {
 	{
 		// Remaining seconds and minutes. With maxsec=59 and maxmnt=2, at 0:05 elapsed this shows
 		// "Time Left 02:54".
-		int d1= (maxsec-sec);
-		int m1= (maxmnt-mnt);
+		int newsec= (maxsec-sec);
+		int newmnt= (maxmnt-mnt);
 
 		if (ShowTime==true && Stime==true) {
 			Displaytime.enabled=true;
@@ -153,7 +153,7 @@ public class MoveLocker : MonoBehaviour {
 			if (mnt<=maxmnt)
 			{
 				// Pads single-digit seconds with a zero.
-				if(d1<10){
+				if(newsec<10){
 					Displaytime.text="Time Left 0"+(maxmnt-mnt).ToString()+":0"+(maxsec-sec).ToString();
 				}
 				else{
@@ -174,7 +174,7 @@ public class MoveLocker : MonoBehaviour {
 		Displaytime.enabled=false;
 		}
 		// Turns red in the last minute once ten or fewer seconds remain.
-		if (m1<=0 && d1<=10) {
+		if (newmnt<=0 && newsec<=10) {
 			Displaytime.color=Color.red;
 		}
 		
