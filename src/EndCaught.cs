@@ -7,7 +7,7 @@ public class EndCaught : MonoBehaviour {
 	public GameObject btnMainmenu;
 	public GameObject health;
 	public GameObject map;
-	public static bool set1 = false;
+	public static bool resetCaught = false;
 	public static bool callmenub = false;
     public UnityEngine.UI.Text t;
 	// Use this for initialization
@@ -29,7 +29,7 @@ public class EndCaught : MonoBehaviour {
 					// Clears the lock level and the flight and timer flags before loading the main
 					// scene so a replay starts from the first stage.
 					MoveLocker.OpenDoor = 0;
-					set1 = true;
+					resetCaught = true;
 					MoveLocker.Stime = false;
 					ControllButton.stopfly = false;
                     map.SetActive(false);

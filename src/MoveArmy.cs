@@ -334,13 +334,13 @@ public class MoveArmy : MonoBehaviour {
 						// which we planned the ISCaught to reset to 0 when toggling between missions
 						// The first condition means the mission ended on the first mission, and the second condition means second mission end, 
 						//and the third condition menas the mission that they go toggling between each other that we plan to reset the ISCaught to 0
-						if(EndCaught.set1 || endGameSuccessfully.set2 || StartMenu.set3)
+						if(EndCaught.resetCaught || endGameSuccessfully.resetCaught || StartMenu.resetCaught)
 						{
 							ISCaught =0;
 							LifeLine1.material =Health1;
-							EndCaught.set1 = false;
-							endGameSuccessfully.set2= false;
-							StartMenu.set3=false;
+							EndCaught.resetCaught = false;
+							endGameSuccessfully.resetCaught= false;
+							StartMenu.resetCaught=false;
 						}
 
 

@@ -2,7 +2,7 @@ using UnityEngine;
 public class StartMenu : MonoBehaviour {
 	
 	bool showPopUp=false;
-	public static bool set3=false;
+	public static bool resetCaught=false;
 
 	void Start()
 	{
@@ -48,7 +48,7 @@ public class StartMenu : MonoBehaviour {
 				// first.
 				if (hit.collider.gameObject.tag == "StartBTN") {
 					// Flag read elsewhere once "main" is loaded.
-					set3=true;
+					resetCaught=true;
 					Application.LoadLevel("main");
 				} 
 				else if (hit.collider.gameObject.tag == "ExitBTN") {

@@ -8,7 +8,7 @@ public class endGameSuccessfully : MonoBehaviour {
 	public GameObject health;
 	public GameObject map;
 	public Text t;
-	public static bool set2=false;
+	public static bool resetCaught=false;
 	public static bool callmenua=false;
 	bool isloading = false;
 	bool isfirstframepassed = false;
@@ -30,7 +30,7 @@ public class endGameSuccessfully : MonoBehaviour {
 					
 					// Play again starts a fresh run: door count back to 0, clock stopped.
 					MoveLocker.OpenDoor=0;
-					set2=true;
+					resetCaught=true;
 					MoveLocker.Stime=false;
 					ControllButton.stopfly=false;
 					

@@ -14,7 +14,7 @@ public class MenuTests : GameTest
         Assert.Empty(GUI.drawn);
         Game.Tap("StartBTN");
         Assert.Equal("main", Engine.Scene);
-        Assert.True(StartMenu.set3);
+        Assert.True(StartMenu.resetCaught);
 
         Game.Start("StartMenu");
         Game.Tap("ExitBTN");

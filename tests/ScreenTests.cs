@@ -28,7 +28,7 @@ public class ScreenTests : GameTest
         Game.Hold("btnPlayagain");
         Assert.Equal(0, MoveLocker.OpenDoor);
         Assert.False(ControllButton.stopfly);
-        Assert.True(EndCaught.set1);
+        Assert.True(EndCaught.resetCaught);
         Assert.False(Game.Find("map").activeSelf);
         Assert.True(Script<EndCaught>().t.enabled);
         Game.Release();
@@ -49,7 +49,7 @@ public class ScreenTests : GameTest
         Game.Tap("btnPlayagain");
         Assert.Equal("main", Engine.Scene);
         Assert.Equal(0, MoveLocker.OpenDoor);
-        Assert.True(endGameSuccessfully.set2);
+        Assert.True(endGameSuccessfully.resetCaught);
 
         Game.Start("GameEndScene");
         Game.Tap("btnMainmenu");
